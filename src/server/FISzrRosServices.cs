@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Telvovio.General;
-using Telvovio.General.Collections;
 using Telvovio.General.ApplicationInterface;
 using Telvovio.General.ApplicationServer;
 using Telvovio.General.GeneratedBy;
-using Telvovio.General.LanguageInfo;
-using Telvovio.Iszr.Client;
 using Telvovio.Iszr.Interface;
 using Telvovio.Iszr.Server;
-using Telvovio.SzrRos.Client;
 using Telvovio.SzrRos.Interface;
 using Telvovio.Support.Database;
 #pragma warning disable 0618 // Type or member is obsolete

@@ -1,14 +1,11 @@
 using System.CodeDom.Compiler;
 using System.Resources;
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Http;
 using System.Runtime.Serialization.Formatters;
 
 using Telvovio.General;
 using Telvovio.General.ApplicationServer;
 using Telvovio.Iszr.Interface;
-using Telvovio.Support.Conversion;
 using Telvovio.Support.Database;
 using Telvovio.SzrRos.Interface;
 
