@@ -22,6 +22,7 @@ namespace Telvovio.SzrRos.Server
 
             RosCtiIco2ResponseType l_oResponseIco2 = null;
             RosCtiPodleUdajuResponseType l_oResponsePUdaju = null;
+            RosCtiPodleUdaju2ResponseType l_oResponsePUdaju2 = null;
             RosCtiZmenyResponseType l_oResponseZme = null;
             RosCtiSeznamIco2ResponseType l_oResponseSIco2 = null;
 
@@ -69,6 +70,11 @@ namespace Telvovio.SzrRos.Server
                         else if (resp is RosCtiPodleUdajuResponseType)
                         {
                             l_oResponsePUdaju = resp as RosCtiPodleUdajuResponseType;
+                            break;
+                        }
+                        else if (resp is RosCtiPodleUdaju2ResponseType)
+                        {
+                            l_oResponsePUdaju2 = resp as RosCtiPodleUdaju2ResponseType;
                             break;
                         }
                         else if (resp is RosCtiZmenyResponseType)
@@ -136,6 +142,31 @@ namespace Telvovio.SzrRos.Server
                                 new GInt16(90), GInt16.Null, parametryAsync, true);
 
                             VytvorErrTxt(l_oResponsePUdaju.OdpovedInfo, l_oResponsePUdaju.RosOdpoved != null ? l_oResponsePUdaju.RosOdpoved.RosCtiPodleUdajuDataResponse.AplikacniStatus : null);
+                        }
+                    }
+                }
+                else if (l_oResponsePUdaju2 != null)
+                {
+                    if (l_oResponsePUdaju2.RosOdpoved != null)
+                    {
+                        if (l_oResponsePUdaju2.RosOdpoved.RosCtiPodleUdaju2DataResponse.AplikacniStatus.VysledekKod == VysledekKodType.CHYBA_DATA)
+                        {
+                            chybovaInformace = true;
+                        }
+                        else if (l_oResponsePUdaju2.RosOdpoved.RosCtiPodleUdaju2DataResponse.Items != null)
+                        {
+                            RosUlozDoDatabazeAsyncOdpoved(iszrZadostId, iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.CasOdpovedi,
+                                new GInt16(20), GInt16.Null, parametryAsync, true);
+
+                            SetConfig(m_iszrConfig);
+                            RosUlozDoDatabaze(l_oResponsePUdaju2, true);
+                        }
+                        else
+                        {
+                            RosUlozDoDatabazeAsyncOdpoved(iszrZadostId, iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.CasOdpovedi,
+                                new GInt16(90), GInt16.Null, parametryAsync, true);
+
+                            VytvorErrTxt(l_oResponsePUdaju2.OdpovedInfo, l_oResponsePUdaju2.RosOdpoved.RosCtiPodleUdaju2DataResponse.AplikacniStatus);
                         }
                     }
                 }
@@ -234,6 +265,7 @@ namespace Telvovio.SzrRos.Server
 
             RosCtiIco2ResponseType l_oResponseIco2 = null;
             RosCtiPodleUdajuResponseType l_oResponsePUdaju = null;
+            RosCtiPodleUdaju2ResponseType l_oResponsePUdaju2 = null;
             RosCtiZmenyResponseType l_oResponseZme = null;
             RosCtiSeznamIco2ResponseType l_oResponseSIco2 = null;
 
@@ -253,6 +285,11 @@ namespace Telvovio.SzrRos.Server
                     else if (resp is RosCtiPodleUdajuResponseType)
                     {
                         l_oResponsePUdaju = resp as RosCtiPodleUdajuResponseType;
+                        break;
+                    }
+                    else if (resp is RosCtiPodleUdaju2ResponseType)
+                    {
+                        l_oResponsePUdaju2 = resp as RosCtiPodleUdaju2ResponseType;
                         break;
                     }
                     else if (resp is RosCtiZmenyResponseType)
@@ -287,6 +324,17 @@ namespace Telvovio.SzrRos.Server
                     if (l_oResponsePUdaju.RosOdpoved.RosCtiPodleUdajuDataResponse.Items != null)
                     {
                         return NactiDataZDatabase(Response2SeznamIco(l_oResponsePUdaju.RosOdpoved.RosCtiPodleUdajuDataResponse), true);
+                    }
+                }
+            }
+            else if (l_oResponsePUdaju2 != null)
+            {
+                if (l_oResponsePUdaju2.RosOdpoved != null)
+                {
+                    aplikacniStatus = l_oResponsePUdaju2.RosOdpoved.RosCtiPodleUdaju2DataResponse.AplikacniStatus;
+                    if (l_oResponsePUdaju2.RosOdpoved.RosCtiPodleUdaju2DataResponse.Items != null)
+                    {
+                        return NactiDataZDatabase(Response2SeznamIco(l_oResponsePUdaju2.RosOdpoved.RosCtiPodleUdaju2DataResponse), true);
                     }
                 }
             }
