@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using Npgsql;
 using Telvovio.Iszr.Interface;
@@ -39,6 +40,8 @@ namespace Telvovio.SzrRos.Tests
             return sluzby;
         }
 
+        protected static RosCtiIco2Type PodleIco(int ico) => new RosCtiIco2Type { Zadost = new RosCtiIco2TypeZadost { Ico = ico } };
+
         /// <summary>První hodnota dotazu</summary>
         protected static object Sql(string sql)
         {
@@ -47,6 +50,8 @@ namespace Telvovio.SzrRos.Tests
             using var prikaz = new NpgsqlCommand(sql, spojeni);
             return prikaz.ExecuteScalar();
         }
+
+        protected static DataRow[] Radky(DataTable tabulka) => tabulka.Select();
 
         protected static long Pocet(string tabulka, string podminka = "true") => Convert.ToInt64(Sql($"SELECT count(*) FROM vas.{tabulka} WHERE {podminka}"));
     }
