@@ -5,7 +5,11 @@ set -euo pipefail
 cd "$(dirname "$0")"
 db=ros
 [ "${1:-}" = test ] && db=ros_test
-pg_lsclusters -h 15 main | grep -q online || pg_ctlcluster 15 main start
+if ! pg_lsclusters -h 15 main | grep -q online; then
+  # zámek soketu po zastaveném stroji by start zablokoval (jeho PID mezitím může patřit jinému procesu)
+  rm -f "/var/run/postgresql/.s.PGSQL.$(pg_lsclusters -h 15 main | awk '{print $3}').lock"
+  pg_ctlcluster 15 main start
+fi
 export PGOPTIONS="-c client_min_messages=warning"
 sql() { runuser -u postgres -- psql -v ON_ERROR_STOP=1 -qtA "$@"; }
 [ -n "$(sql -c "SELECT 1 FROM pg_roles WHERE rolname = 'ros'")" ] || sql -c "CREATE ROLE ros LOGIN PASSWORD 'ros'"
