@@ -24,15 +24,7 @@ server.NastavSezeni(Environment.GetEnvironmentVariable("ROS_DB"), nastaveni.IxsF
 IGRosServices sluzby = server;
 sluzby.SetConfig(new ISZRConfiguration
 {
-    ISZR_ZadostInfoIszr = new ZadostInfoType
-    {
-        Ovm = nastaveni.Ovm,
-        Ais = nastaveni.Ais,
-        Agenda = nastaveni.Agenda,
-        AgendovaRole = nastaveni.AgendovaRole,
-        Uzivatel = nastaveni.Uzivatel,
-        DuvodUcel = nastaveni.DuvodUcel,
-    },
+    ISZR_ZadostInfoIszr = nastaveni.ZadostInfo,
     WS_SyncMode = rosSync == null ? nastaveni.SyncMode : bool.Parse(rosSync),
     RegistrSoubor = Path.GetFullPath(nastaveni.RegistrSoubor),
     FrontaSlozka = Path.GetFullPath(nastaveni.FrontaSlozka),
@@ -164,12 +156,8 @@ internal class Nastaveni
 {
     public string IxsFun { get; set; }
     public string IxsLpc { get; set; }
-    public string Ovm { get; set; }
-    public int Ais { get; set; }
-    public string Agenda { get; set; }
-    public string AgendovaRole { get; set; }
-    public string Uzivatel { get; set; }
-    public string DuvodUcel { get; set; }
+    // Identita žádostí ISZR: OVM, AIS, agenda, agendová role, uživatel, důvod a účel
+    public ZadostInfoType ZadostInfo { get; set; }
     public bool SyncMode { get; set; }
     public string RegistrSoubor { get; set; }
     public string FrontaSlozka { get; set; }
