@@ -53,8 +53,9 @@ namespace Telvovio.SzrRos.Server
 
             bool chybovaInformace = false;
             // mame dohledano na iszr?
-            if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.OK ||
-                ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.VAROVANI)
+            if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo != null &&
+                (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.OK ||
+                ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.VAROVANI))
             {
                 wflLog.Log(this, "004 VysledekKod == VysledekKodType.OK ||== VysledekKodType.VAROVANI");
                 if (iszrAsyncOdpovedZFronty.ObjectResults != null)
@@ -233,7 +234,7 @@ namespace Telvovio.SzrRos.Server
                     }
                 }
             }
-            else if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.CHYBA_DATA)
+            else if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo != null && ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.CHYBA_DATA)
             {
                 if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail != null
                     && ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod != VysledekSubKodType._19)
