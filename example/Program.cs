@@ -14,9 +14,15 @@ const string Pouziti = "použití: SLUZBA ARGUMENTY… (RosCtiIco2Data ICO | Ros
     + " | RosCtiZmeny CAS | IszrAsyncOdpovedZFrontyData ID | RosVratDataZDatabaze ICO… | RosVratZmenyZDatabaze CAS | RosNactiZmenenaIco CAS"
     + " | RosKontrolaIcoVDb ICO | NactiAsyncPozadavek ID | VratAktivituAgendy AGENDA | VratSeznamUdajuRos AGENDA | VratSeznamUdajuRosDleRole AGENDA ROLE)";
 
-// Nastavení ze souboru vedle programu; asynchronní režim lze přepnout proměnnou ROS_SYNC
+// Nastavení ze souboru ve složce startu (v ní dotnet run běží, viz Example.csproj); asynchronní režim lze přepnout proměnnou ROS_SYNC (true/false)
 Nastaveni nastaveni = JsonSerializer.Deserialize<Nastaveni>(File.ReadAllText("nastaveni.json"));
 string rosSync = Environment.GetEnvironmentVariable("ROS_SYNC");
+bool syncMode = nastaveni.SyncMode;
+if (rosSync != null && !bool.TryParse(rosSync, out syncMode))
+{
+    Console.Error.WriteLine(Pouziti);
+    return 2;
+}
 
 // Hostitel: vytvoří služby, dá jim sezení (připojení z ROS_DB, jinak výchozí) a konfiguraci ISZR
 var server = new GRosServices();
@@ -25,7 +31,7 @@ IGRosServices sluzby = server;
 sluzby.SetConfig(new ISZRConfiguration
 {
     ISZR_ZadostInfoIszr = nastaveni.ZadostInfo,
-    WS_SyncMode = rosSync == null ? nastaveni.SyncMode : bool.Parse(rosSync),
+    WS_SyncMode = syncMode,
     RegistrSoubor = Path.GetFullPath(nastaveni.RegistrSoubor),
     FrontaSlozka = Path.GetFullPath(nastaveni.FrontaSlozka),
 });
