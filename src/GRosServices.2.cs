@@ -48,14 +48,17 @@ namespace Telvovio.SzrRos.Server
                     catch { }
                 }
             }
-            else wflLog.Log(this, "003 XXXX");
+            else
+            {
+                wflLog.Log(this, "003 XXXX");
+                return iszrAsyncOdpovedZFronty; // bez informace o odpovědi není co zpracovat
+            }
 
 
             bool chybovaInformace = false;
             // mame dohledano na iszr?
-            if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo != null &&
-                (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.OK ||
-                ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.VAROVANI))
+            if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.OK ||
+                ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.VAROVANI)
             {
                 wflLog.Log(this, "004 VysledekKod == VysledekKodType.OK ||== VysledekKodType.VAROVANI");
                 if (iszrAsyncOdpovedZFronty.ObjectResults != null)
@@ -234,7 +237,7 @@ namespace Telvovio.SzrRos.Server
                     }
                 }
             }
-            else if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo != null && ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.CHYBA_DATA)
+            else if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.CHYBA_DATA)
             {
                 if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail != null
                     && ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod != VysledekSubKodType._19)
