@@ -29,21 +29,21 @@ namespace Telvovio.SzrRos.Server
             iszrAsyncOdpovedZFronty = RosCtiIszr(iszrZadostId);
             if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo != null)
             {
-                m_sErrInfoTxt = ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod.ToString();
-                if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail != null)
+                m_sErrInfoTxt = iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekKod.ToString();
+                if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail != null)
                 {
-                    if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0] != null)
-                        m_sErrInfoTxt += " " + ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod.ToString();
-                    if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis != null)
-                        m_sErrInfoTxt += " " + ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis.ToString();
+                    if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail[0] != null)
+                        m_sErrInfoTxt += " " + iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString();
+                    if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+                        m_sErrInfoTxt += " " + iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis.ToString();
                 }
-                if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status != null)
-                    wflLog.Log(this, "001  l_oVystup.IszrResult.OdpovedInfo.Status.VysledekKod:" + ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod.ToString());
-                if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail != null)
+                if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status != null)
+                    wflLog.Log(this, "001  l_oVystup.IszrResult.OdpovedInfo.Status.VysledekKod:" + iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekKod.ToString());
+                if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail != null)
                 {
                     try
                     {
-                        wflLog.Log(this, "002  l_oVystup.IszrResult.OdpovedInfo.Status.VysledekSubKod:" + ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod.ToString());
+                        wflLog.Log(this, "002  l_oVystup.IszrResult.OdpovedInfo.Status.VysledekSubKod:" + iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString());
                     }
                     catch { }
                 }
@@ -57,8 +57,8 @@ namespace Telvovio.SzrRos.Server
 
             bool chybovaInformace = false;
             // mame dohledano na iszr?
-            if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.OK ||
-                ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.VAROVANI)
+            if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK ||
+                iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.VAROVANI)
             {
                 wflLog.Log(this, "004 VysledekKod == VysledekKodType.OK ||== VysledekKodType.VAROVANI");
                 if (iszrAsyncOdpovedZFronty.ObjectResults != null)
@@ -237,14 +237,14 @@ namespace Telvovio.SzrRos.Server
                     }
                 }
             }
-            else if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.CHYBA_DATA)
+            else if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.CHYBA_DATA)
             {
-                if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail != null
-                    && ((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod != VysledekSubKodType._19)
+                if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail != null
+                    && iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod != VysledekSubKodType._19)
                 {
                     chybovaInformace = true;
                 }
-                else if (((OdpovedInfoType)iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo).Status.VysledekDetail == null)
+                else if (iszrAsyncOdpovedZFronty.IszrResult.OdpovedInfo.Status.VysledekDetail == null)
                 {
                     chybovaInformace = true;
                 }
@@ -556,9 +556,9 @@ namespace Telvovio.SzrRos.Server
             GString seznamUdaju = NactiAZkontrolujSeznamUdajuRos();
             RosCtiIco2ResponseType l_oVystupOvereni = null;
 
-            if (((IszrZadostAbstractType)parametry).AutorizaceInfo == null)
+            if (parametry.AutorizaceInfo == null)
             {
-                ((IszrZadostAbstractType)parametry).AutorizaceInfo = new AutorizaceType1()
+                parametry.AutorizaceInfo = new AutorizaceType1()
                 {
                     SeznamUdaju = seznamUdaju
                 };
@@ -586,7 +586,7 @@ namespace Telvovio.SzrRos.Server
                 if (chyba != "")
                 {
                     iKey = new GInt16(10526); // KTG_EVN pro negativni ukon
-                    iSeverity = (GInt16)(-1); // Severity pro negativni ukon
+                    iSeverity = -1; // Severity pro negativni ukon
 
                     strTtext = "Akce: [Neúspěšné ověření v SZR ROS]";
                 }
@@ -599,7 +599,7 @@ namespace Telvovio.SzrRos.Server
                     string vyberInfo = GSzrRosUtils.FormatRosCtiIco2TypeZadost(parametry.Zadost);
                     vyberInfo = GString.Left(vyberInfo, 254);
 
-                    string odpInfo = GSzrRosUtils.FormatZadostInfo(((IszrZadostAsyncAbstractType)parametry).ZadostInfo);
+                    string odpInfo = GSzrRosUtils.FormatZadostInfo(parametry.ZadostInfo);
                     odpInfo = GString.Left(odpInfo, 254);
 
                     string osobyVys = "";
@@ -639,9 +639,9 @@ namespace Telvovio.SzrRos.Server
 
                     prot.Write(@"Esu.ginsesu.overeni_v_szr_ros",
                         strTtext, iKey, 
-                        (GInt16)0,
+                        0,
                         iSeverity, 
-                        (GInt16)170, 
+                        170, 
                         strTlongText,
                         "",
                         polozkyProtokolu1.ToArray(), 
@@ -661,9 +661,9 @@ namespace Telvovio.SzrRos.Server
             GString seznamUdaju = NactiAZkontrolujSeznamUdajuRos();
 
             // Alokování struktury, pokud je prázdná
-            if (((IszrZadostAbstractType)parametry).AutorizaceInfo == null)
+            if (parametry.AutorizaceInfo == null)
             {
-                ((IszrZadostAbstractType)parametry).AutorizaceInfo = new AutorizaceType1()
+                parametry.AutorizaceInfo = new AutorizaceType1()
                 {
                     SeznamUdaju = seznamUdaju
                 };

@@ -206,15 +206,15 @@ namespace Telvovio.SzrRos.Server {
                builder.Add("fo_textem", new GString((fo.Item as FoTextemPobytType).FoTextem));
                builder.Add("fo_textem_stav", fo.stavSpecified ? VratStavTypeIszr(fo.stav) : new GInt16(0));
             } else {
-               builder.Add("fo_textem", new GString((ushort)256));	// Aby se i prazdne vrchniOc
+               builder.Add("fo_textem", new GString(256));	// Aby se i prazdne vrchniOc
                builder.Add("fo_textem_stav", new GInt16(0));	// Aby se i prazdne vrchniOc
             }
             if ((fo.Item as FoTextemPobytType).AdresaPobytu != null) {
                builder.Add("adresni_misto_kod", (fo.Item as FoTextemPobytType).AdresaPobytu.Item is Int32 ? new GInt32((Int32)(fo.Item as FoTextemPobytType).AdresaPobytu.Item) : new GInt32());	// Aby se i prazdne vrchniOc
-               builder.Add("adresa_textem", (fo.Item as FoTextemPobytType).AdresaPobytu.Item is String ? new GString((String)(fo.Item as FoTextemPobytType).AdresaPobytu.Item) : new GString((ushort)1500));	// Aby se i prazdne vrchniOc
+               builder.Add("adresa_textem", (fo.Item as FoTextemPobytType).AdresaPobytu.Item is String ? new GString((String)(fo.Item as FoTextemPobytType).AdresaPobytu.Item) : new GString(1500));	// Aby se i prazdne vrchniOc
             } else {
                builder.Add("adresni_misto_kod", new GInt32());	// Aby se i prazdne vrchniOc
-               builder.Add("adresa_textem", new GString((ushort)1500));	// Aby se i prazdne vrchniOc
+               builder.Add("adresa_textem", new GString(1500));	// Aby se i prazdne vrchniOc
             }
             BuilderAddSpolecne(builder, odpovedInfo , zurnal, 100);
             if (zurnal) {

@@ -74,9 +74,9 @@ namespace Telvovio.SzrRos.Server
                 builder.AddKey("ico", new GInt32(ico));
                 builder.AddKey("aifo", aifo);
                 builder.Add("fo_stav", (statutarniOrgan.stavSpecified) ? VratStavTypeIszr(statutarniOrgan.stav) : new GInt16(0));
-                builder.Add("ovm", new GString((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Ovm));
-                builder.Add("ais", new GInt32((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Ais));
-                if (!zurnal) { builder.Add("agenda", new GString((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Agenda)); }
+                builder.Add("ovm", new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
+                builder.Add("ais", new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
+                if (!zurnal) { builder.Add("agenda", new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda)); }
 
                 BuilderAddSpolecne(builder, odpovedInfo, zurnal, 100);
 
@@ -197,9 +197,9 @@ namespace Telvovio.SzrRos.Server
                   builder.AddKey("ico", new GInt32(ico));
                   builder.AddKey("aifo", aifo);
                   builder.Add("fo_stav", (statutarniOrgan.stavSpecified) ? VratStavTypeIszr(statutarniOrgan.stav) : new GInt16(0));
-                  builder.Add("ovm", new GString((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Ovm));
-                  builder.Add("ais", new GInt32((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Ais));
-                  if (!zurnal) { builder.Add("agenda", new GString((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Agenda)); }
+                  builder.Add("ovm", new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
+                  builder.Add("ais", new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
+                  if (!zurnal) { builder.Add("agenda", new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda)); }
 
                   BuilderAddSpolecne(builder, odpovedInfo, zurnal, 100);
 
@@ -256,9 +256,9 @@ namespace Telvovio.SzrRos.Server
                   builder.AddKey("ico", new GInt32(ico));
                   builder.AddKey("aifo", aifo);
                   builder.Add("fo_stav", (statutarniOrgan.stavSpecified) ? VratStavTypeIszr(statutarniOrgan.stav) : new GInt16(0));
-                  builder.Add("ovm", new GString((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Ovm));
-                  builder.Add("ais", new GInt32((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Ais));
-                  if (!zurnal) { builder.Add("agenda", new GString((m_iszrConfig.ISZR_ZadostInfoIszr as ZadostInfoType).Agenda)); }
+                  builder.Add("ovm", new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
+                  builder.Add("ais", new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
+                  if (!zurnal) { builder.Add("agenda", new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda)); }
 
                   BuilderAddSpolecne(builder, odpovedInfo, zurnal, 100);
 

@@ -35,8 +35,8 @@ namespace Telvovio.SzrRos.Server
         protected GString NactiAZkontrolujSeznamUdajuRos()
         {
             GString seznamUdaju = new GString("");
-            GString agenda      = new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda);
-            GString roleAgendy  = new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole);
+            GString agenda      = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
+            GString roleAgendy  = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
             seznamUdaju = VratSeznamUdajuRos(agenda);
 
             GString seznamUdajuDleRole = VratSeznamUdajuRosDleRole(agenda, roleAgendy);
@@ -49,13 +49,13 @@ namespace Telvovio.SzrRos.Server
                 seznamUdaju = ServerContext.GetConfiguration().GetDatabaseParameter("gin_iszr_rosud", "").ToString().Trim();
             }
 
-            seznamUdaju = ((GString)seznamUdaju).ToString().Replace("E29", "").Replace("E05", "").Trim();
+            seznamUdaju = seznamUdaju.ToString().Replace("E29", "").Replace("E05", "").Trim();
 
             if (seznamUdaju == null || seznamUdaju == GString.Null || seznamUdaju.Trim() == "")
             {
                 throw new GNonFatalException(23400503,
                     23420243,
-                    ((ZadostInfoType) m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole);
+                    m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
             }
 
             return seznamUdaju;
@@ -80,7 +80,7 @@ namespace Telvovio.SzrRos.Server
                 parametryAsyncVse = new Dictionary<ParametryAsyncUlozeni, GString>();
             parametryAsyncVse.Add(ParametryAsyncUlozeni.AgendaCislo, new GString("E20"));
             parametryAsyncVse.TryGetValue(ParametryAsyncUlozeni.IszrZadostId, out dataSourceId);
-            odpoved = RosCtiIszr(parametry, (string)dataSourceId);
+            odpoved = RosCtiIszr(parametry, dataSourceId);
             VytvorErrTxt(odpoved.OdpovedInfo, odpoved.RosOdpoved != null ? odpoved.RosOdpoved.RosCtiIco2DataResponse.AplikacniStatus : null);
             if (odpoved.RosOdpoved != null)
             {
@@ -93,7 +93,7 @@ namespace Telvovio.SzrRos.Server
                 {
                     if (odpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
                     {
-                        RosUlozDoDatabazeAsyncOdpoved((GString)odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
+                        RosUlozDoDatabazeAsyncOdpoved(odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
                     }                        
                 }
             }
@@ -200,7 +200,7 @@ namespace Telvovio.SzrRos.Server
                 {
                     if (odpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
                     {
-                        RosUlozDoDatabazeAsyncOdpoved((GString)odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
+                        RosUlozDoDatabazeAsyncOdpoved(odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
                     }                        
                 }
             }
@@ -236,7 +236,7 @@ namespace Telvovio.SzrRos.Server
                 {
                     if (odpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
                     {
-                        RosUlozDoDatabazeAsyncOdpoved((GString)odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
+                        RosUlozDoDatabazeAsyncOdpoved(odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
                     } 
                 }
             }
@@ -336,7 +336,7 @@ namespace Telvovio.SzrRos.Server
                 {
                     if (odpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
                     {
-                        RosUlozDoDatabazeAsyncOdpoved((GString)odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
+                        RosUlozDoDatabazeAsyncOdpoved(odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
                     }                        
                 }
             }
@@ -356,7 +356,7 @@ namespace Telvovio.SzrRos.Server
                 parametryAsyncVse = new Dictionary<ParametryAsyncUlozeni, GString>();
             parametryAsyncVse.Add(ParametryAsyncUlozeni.AgendaCislo, new GString("E258"));
             parametryAsyncVse.TryGetValue(ParametryAsyncUlozeni.IszrZadostId, out dataSourceId);
-            odpoved = RosCti2Iszr(parametry, (string)dataSourceId);
+            odpoved = RosCti2Iszr(parametry, dataSourceId);
 
             VytvorErrTxt(odpoved.OdpovedInfo, odpoved.RosOdpoved != null ? odpoved.RosOdpoved.RosCtiSeznamIco2DataResponse.AplikacniStatus : null);
             if (odpoved.RosOdpoved != null && odpoved.RosOdpoved.RosCtiSeznamIco2DataResponse.NalezeneOsoby == null && odpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
@@ -375,7 +375,7 @@ namespace Telvovio.SzrRos.Server
                 {
                     if (odpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
                     {
-                        RosUlozDoDatabazeAsyncOdpoved((GString)odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
+                        RosUlozDoDatabazeAsyncOdpoved(odpoved.OdpovedInfo.IszrZadostId, odpoved.OdpovedInfo.CasOdpovedi, new GInt16(10), new GInt16(-1), parametryAsyncVse);
                     }                        
                 }
             }
