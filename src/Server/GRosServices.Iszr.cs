@@ -321,8 +321,7 @@ namespace Telvovio.SzrRos.Server
 					IszrZadostId=iszrZadostId
 				}
 			};
-			var res=isz.IszrAsyncOdpovedZFrontyParsed(parametry);
-			return res;
+			return isz.IszrAsyncOdpovedZFrontyParsed(parametry);
 		}
 
 		#endregion
@@ -340,7 +339,7 @@ namespace Telvovio.SzrRos.Server
 		[GTransactionException(ERR.ERR_DATABASE_WRITE_25134_24100037,ERR.ERR_COMMAND_RUN_25134_24100011,typeof (GException))]
 		private void Trans_NastavPuvodniIdentifikaciAsc(GString iszrZadostId)
 		{
-			var dsAsc= new GSzrsascDataSet();
+			GSzrsascDataSet dsAsc;
 			dsAsc=NactiAsyncPozadavek(iszrZadostId,true);//asyncKlicNaPuvoduAsyncRequestu
 			if (dsAsc.Szrsasc.Count>0)
 			{

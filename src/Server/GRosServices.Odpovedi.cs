@@ -18,7 +18,7 @@ namespace Telvovio.SzrRos.Server
         {
             wflLog.Log(this, "000 " + iszrZadostId);
 
-            IszrAsyncOdpovedZFrontyResponseTypeGINIS iszrAsyncOdpovedZFronty = new IszrAsyncOdpovedZFrontyResponseTypeGINIS();
+            IszrAsyncOdpovedZFrontyResponseTypeGINIS iszrAsyncOdpovedZFronty;
 
             RosCtiIco2ResponseType l_oResponseIco2 = null;
             RosCtiPodleUdajuResponseType l_oResponsePUdaju = null;
@@ -265,7 +265,7 @@ namespace Telvovio.SzrRos.Server
         public GRosDataSet IszrAsyncOdpovedZFrontyData(GString iszrZadostId,
             out OdpovedInfoType odpovedInfo, out AplikacniStatusType aplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            IszrAsyncOdpovedZFrontyResponseTypeGINIS l_oVystup = new IszrAsyncOdpovedZFrontyResponseTypeGINIS();
+            IszrAsyncOdpovedZFrontyResponseTypeGINIS l_oVystup;
 
             RosCtiIco2ResponseType l_oResponseIco2 = null;
             RosCtiPodleUdajuResponseType l_oResponsePUdaju = null;

@@ -295,7 +295,7 @@ namespace Telvovio.SzrRos.Server
             bool ducelUlozen = false;
 
             GInsertUpdateBuilder builder = new GInsertUpdateBuilder();
-            GInt16 pocetProvedenychDotazu = new GInt16(0);
+            GInt16 pocetProvedenychDotazu;
 
             wflLog.Log(this, "A");
 

@@ -34,7 +34,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>GString seznam všech udajů</returns>
         protected GString NactiAZkontrolujSeznamUdajuRos()
         {
-            GString seznamUdaju = new GString("");
+            GString seznamUdaju;
             GString agenda      = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
             GString roleAgendy  = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
             seznamUdaju = VratSeznamUdajuRos(agenda);
@@ -71,8 +71,8 @@ namespace Telvovio.SzrRos.Server
         /// <returns>odpověď služby</returns>
         public RosCtiIco2ResponseType RosCtiIco2(RosCtiIco2Type parametry, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null) 
         {
-            GString dataSourceId = GString.Null;
-            var odpoved = new RosCtiIco2ResponseType();
+            GString dataSourceId;
+            RosCtiIco2ResponseType odpoved;
             Dictionary<ParametryAsyncUlozeni, GString> parametryAsyncVse;
             if (parametryAsync != null)
                 parametryAsyncVse = new Dictionary<ParametryAsyncUlozeni, GString>(parametryAsync);
@@ -111,7 +111,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>data osob načtená z databáze</returns>
         public GRosDataSet RosCtiIco2Data(RosCtiIco2Type parametry, out OdpovedInfoType odpovedInfo, out AplikacniStatusType aplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            var odpoved = new RosCtiIco2ResponseType();
+            RosCtiIco2ResponseType odpoved;
             GString seznamUdaju = NactiAZkontrolujSeznamUdajuRos();
 
             if (parametry.AutorizaceInfo == null)
@@ -146,7 +146,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>data osob načtená z databáze</returns> 
         public GRosDataSet RosCtiSeznamIco2Data(RosCtiSeznamIco2Type parametry, out OdpovedInfoType odpovedInfo, out AplikacniStatusType aplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            RosCtiSeznamIco2ResponseType    odpoved         = new RosCtiSeznamIco2ResponseType();
+            RosCtiSeznamIco2ResponseType    odpoved;
             GString                         seznamUdaju     = NactiAZkontrolujSeznamUdajuRos();
 
             if (parametry.AutorizaceInfo == null)
@@ -180,7 +180,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>odpověď služby</returns>
         public RosCtiPodleUdajuResponseType RosCtiPodleUdaju(RosCtiPodleUdajuType parametry, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null) 
         {
-            RosCtiPodleUdajuResponseType odpoved = new RosCtiPodleUdajuResponseType();
+            RosCtiPodleUdajuResponseType odpoved;
             Dictionary<ParametryAsyncUlozeni, GString> parametryAsyncVse;
             if (parametryAsync != null)
                 parametryAsyncVse = new Dictionary<ParametryAsyncUlozeni, GString>(parametryAsync);
@@ -216,7 +216,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>odpověď služby</returns>
         public RosCtiPodleUdaju2ResponseType RosCtiPodleUdaju2(RosCtiPodleUdaju2Type parametry, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            RosCtiPodleUdaju2ResponseType odpoved = new RosCtiPodleUdaju2ResponseType();
+            RosCtiPodleUdaju2ResponseType odpoved;
             Dictionary<ParametryAsyncUlozeni, GString> parametryAsyncVse;
             if (parametryAsync != null)
                 parametryAsyncVse = new Dictionary<ParametryAsyncUlozeni, GString>(parametryAsync);
@@ -254,7 +254,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>data osob načtená z databáze</returns>
         public GRosDataSet RosCtiPodleUdajuData(RosCtiPodleUdajuType parametry, out OdpovedInfoType odpovedInfo, out AplikacniStatusType aplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            RosCtiPodleUdajuResponseType    odpoved = new RosCtiPodleUdajuResponseType();
+            RosCtiPodleUdajuResponseType    odpoved;
 
             odpoved = RosCtiPodleUdaju(parametry, parametryAsync);
 
@@ -280,7 +280,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>data osob načtená z databáze</returns>
         public GRosDataSet RosCtiPodleUdaju2Data(RosCtiPodleUdaju2Type parametry, out OdpovedInfoType odpovedInfo, out AplikacniStatusType aplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            RosCtiPodleUdaju2ResponseType   odpoved = new RosCtiPodleUdaju2ResponseType();
+            RosCtiPodleUdaju2ResponseType   odpoved;
             GString seznamUdaju = NactiAZkontrolujSeznamUdajuRos();
 
             if (parametry.AutorizaceInfo == null)
@@ -314,7 +314,7 @@ namespace Telvovio.SzrRos.Server
         /// <returns>odpověď služby</returns>
         public RosCtiZmenyResponseType RosCtiZmeny(RosCtiZmenyType parametry, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null) 
         {
-            RosCtiZmenyResponseType     odpoved         = new RosCtiZmenyResponseType();
+            RosCtiZmenyResponseType     odpoved;
             Dictionary<ParametryAsyncUlozeni, GString> parametryAsyncVse;
             if (parametryAsync != null)
                 parametryAsyncVse = new Dictionary<ParametryAsyncUlozeni, GString>(parametryAsync);
@@ -347,7 +347,7 @@ namespace Telvovio.SzrRos.Server
 
         public RosCtiSeznamIco2ResponseType RosCtiSeznamIco2(RosCtiSeznamIco2Type parametry, Dictionary<ParametryAsyncUlozeni, GString> parametryAsync = null)
         {
-            GString                             dataSourceId    = new GString("");
+            GString                             dataSourceId;
             RosCtiSeznamIco2ResponseType        odpoved;
             Dictionary<ParametryAsyncUlozeni, GString> parametryAsyncVse;
             if (parametryAsync != null)

@@ -74,7 +74,7 @@ namespace Telvovio.SzrRos.Server
     #region Pomocné metody
     protected GInt16 VratStavTypeIszr(StavType stav)
     {
-      GInt16 stavAPP = new GInt16(0);
+      GInt16 stavAPP;
 
       switch (stav.ToString())
       {
