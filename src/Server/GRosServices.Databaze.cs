@@ -147,7 +147,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_NastavPuvodniIdentifikaciAsc(iszrZadostId);
 
       } catch (GException) {
@@ -169,7 +168,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabaze(parametry);
 
         if (newTransaction) {
@@ -202,7 +200,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabaze(parametry);
 
         if (newTransaction) {
@@ -235,7 +232,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabaze(parametry);
 
         if (newTransaction) {
@@ -268,7 +264,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabaze(parametry);
 
         if (newTransaction) {
@@ -301,7 +296,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabaze(parametry);
 
         if (newTransaction) {
@@ -334,7 +328,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabaze(parametry);
 
         if (newTransaction) {
@@ -367,7 +360,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazeFyzickouOsobu(zurnal, odpovedInfo, parametry, mapaAifo);
 
         if (newTransaction) {
@@ -400,7 +392,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazeFyzickouOsobu(zurnal, odpovedInfo, parametry, mapaAifo);
 
         if (newTransaction) {
@@ -433,7 +424,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazeFyzickouOsobu(zurnal, odpovedInfo, parametry, mapaAifo);
 
         if (newTransaction) {
@@ -466,7 +456,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazePravnickouOsobu(zurnal, odpovedInfo, parametry, mapaAifo);
 
         if (newTransaction) {
@@ -499,7 +488,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazePravnickouOsobu(zurnal, odpovedInfo, parametry, mapaAifo);
 
         if (newTransaction) {
@@ -532,7 +520,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazePravnickouOsobu(zurnal, odpovedInfo, parametry, mapaAifo);
 
         if (newTransaction) {
@@ -565,7 +552,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_SmazInformaceOIco(ico,pravnickaOsoba);
 
       } catch (GException) {
@@ -587,7 +573,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazePravniStav(zurnal, odpovedInfo, pravniStav);
 
         if (newTransaction) {
@@ -620,7 +605,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazePravniFormu(zurnal, odpovedInfo, pravniForma);
 
         if (newTransaction) {
@@ -653,7 +637,6 @@ namespace Telvovio.SzrRos.Server {
           ReinitServerContext();
         }
 
-        // GAL_TRANSLATION_AGENT: Transaction
         Trans_Commit_RosUlozDoDatabazeIco(zurnal, odpovedInfo, ico, idZmeny, pravniForma, pravniStav);
 
         if (newTransaction) {
